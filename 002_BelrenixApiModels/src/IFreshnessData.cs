@@ -1,0 +1,30 @@
+/*
+ * Freshness details, with a default expiry check.
+ */
+using NodaTime;
+using System.ComponentModel.DataAnnotations;
+using System.Text.Json.Serialization;
+
+namespace Belrenix.Api.Models
+{
+  public interface IFreshnessData
+  {
+    public string? Freshness { get; init; }
+
+    public string? FreshnessPolicy { get; init; }
+    public Period? FreshForDuration { get; init; }
+    public Instant? FreshAsOfDate { get; init; }
+    /// <summary>
+    /// When Expiration is set, the record counts as expired once Expiration is earlier than the
+    /// current UTC time; this default body is reachable only through an IFreshnessData reference.
+    /// </summary>
+    public bool FreshnessIsExpired()
+    {
+      return this.Expiration != null
+        ? (Instant)this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime())
+        : this.FreshAsOfDate != null;
+    }
+    public string? FreshAsOfNote { get; init; }
+    public Instant? Expiration { get; init; }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Belrenix.Common;
+
+public class UserContext
+{
+    public string Id { get; set; } = "";
+}
