@@ -3,8 +3,9 @@
  * options, those are used. Otherwise the options of the most recently constructed instance are
  * used, or DefaultApiSerializationOptions if no instance has been built yet. So constructing
  * BelrenixJsonSerializerWithNoEnumConversion switches every later default call to
- * NoEnumSerializationOptions. Both option sets use camel-case names, leave out null properties,
- * and convert NodaTime Instant and Period values. Only the default set writes enums as strings.
+ * NoEnumSerializationOptions. All three option sets use camel-case names, leave out null
+ * properties, and convert NodaTime Instant and Period values. The default set writes enums as
+ * strings except those marked JsonNumericEnum; the full-enum set writes every enum as a string.
  */
 using System.Text.Json;
 using System.Text.Json.Nodes;
@@ -37,6 +38,21 @@ public class BelrenixJsonSerializer
         Converters =
         {
             new CustomJsonStringEnumMemberConverter(JsonNamingPolicy.CamelCase),
+            NodaConverters.InstantConverter,
+            NodaConverters.NormalizingIsoPeriodConverter,
+        },
+    };
+
+    /// <summary>
+    /// Writes every enum as a string, those marked JsonNumericEnum included.
+    /// </summary>
+    public static readonly JsonSerializerOptions FullEnumSerializationOptions = new JsonSerializerOptions
+    {
+        PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
+        DefaultIgnoreCondition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull,
+        Converters =
+        {
+            new System.Text.Json.Serialization.JsonStringEnumMemberConverter(JsonNamingPolicy.CamelCase, true),
             NodaConverters.InstantConverter,
             NodaConverters.NormalizingIsoPeriodConverter,
         },
