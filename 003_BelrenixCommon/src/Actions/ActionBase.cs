@@ -71,7 +71,7 @@ public abstract class ActionBase : IAction
                 default:
                     var unknownPropertyType = val.GetType();
                     log.Debug("unknown type : {propertyType}", unknownPropertyType);
-                    break;
+                    continue;
             }
 
             log.Debug("transform property: {key} => {value} to {resultValue}", key, val, result[key]);

@@ -60,8 +60,8 @@ namespace Belrenix.Common.Properties
             }
 
             // Null-valued properties are dropped here, so {"a": null} reads as an empty bag. The
-            // resulting dictionary is case-sensitive.
-            return PropertyBag.FromOptionalObjectDictionary(dictionary);
+            // resulting dictionary ignores case, like the one new PropertyBag() holds.
+            return new PropertyBag(dictionary.Where(pair => pair.Value != null).ToDictionary(StringComparer.OrdinalIgnoreCase));
         }
 
         public override void Write(Utf8JsonWriter writer, PropertyBag value, JsonSerializerOptions options)
@@ -122,7 +122,7 @@ namespace Belrenix.Common.Properties
                     // Integers that fit in 64 bits become long and anything else becomes double,
                     // so 3 gives 3L and 3.5 gives 3.5.
                     return reader.TryGetInt64(out var longValue)
-                        ? longValue
+                        ? (object)longValue
                         : reader.GetDouble();
 
                 case JsonTokenType.StartObject:
