@@ -397,22 +397,22 @@ namespace Belrenix.Api.Models
                 "dd/M/yy"     // 12.7.19
             }},
             {"sl-SI", new List<string> {
-                "MM/MM/yyyy", // 12/07/2019 // MM VS M is indiscriminate in parsing, leave MM
-                "MM/MM/yy",   // 12/07/19   // MM VS M is indiscriminate in parsing, leave MM
-                "MM/M/yyyy",  // 12/7/2019  // MM VS M is indiscriminate in parsing, leave M
-                "MM/M/yy",    // 12/7/19    // MM VS M is indiscriminate in parsing, leave M
-                "M/MM/yyyy",  // 12/07/2019 // MM VS M is indiscriminate in parsing, leave M
-                "M/MM/yy",    // 12/07/19   // MM VS M is indiscriminate in parsing, leave M
-                "M/M/yyyy",   // 12/7/2019  // leave for readability
-                "M/M/yy",     // 12/7/19    // leave for readability
-                "MM/MM/yyyy", // 12/07/2019 // MM VS M is indiscriminate in parsing, leave MM
-                "MM/MM/yy",   // 12/07/19   // MM VS M is indiscriminate in parsing, leave MM
-                "MM/M/yyyy",  // 12/7/2019  // MM VS M is indiscriminate in parsing, leave M
-                "MM/M/yy",    // 12/7/19    // leave for readability
-                "M/MM/yyyy",  // 12/07/2019 // MM VS M is indiscriminate in parsing, leave M
-                "M/MM/yy",    // 12/07/19   // MM VS M is indiscriminate in parsing, leave M
-                "M/M/yyyy",   // 12/7/2019  // leave for readability
-                "M/M/yy"      // 12/7/19    // leave for readability
+                "dd/MM/yyyy", // 12/07/2019 // MM VS M is indiscriminate in parsing, leave MM
+                "dd/MM/yy",   // 12/07/19   // MM VS M is indiscriminate in parsing, leave MM
+                "dd/M/yyyy",  // 12/7/2019  // MM VS M is indiscriminate in parsing, leave M
+                "dd/M/yy",    // 12/7/19    // MM VS M is indiscriminate in parsing, leave M
+                "d/MM/yyyy",  // 12/07/2019 // MM VS M is indiscriminate in parsing, leave M
+                "d/MM/yy",    // 12/07/19   // MM VS M is indiscriminate in parsing, leave M
+                "d/M/yyyy",   // 12/7/2019  // leave for readability
+                "d/M/yy",     // 12/7/19    // leave for readability
+                "dd/MM/yyyy", // 12/07/2019 // MM VS M is indiscriminate in parsing, leave MM
+                "dd/MM/yy",   // 12/07/19   // MM VS M is indiscriminate in parsing, leave MM
+                "dd/M/yyyy",  // 12/7/2019  // MM VS M is indiscriminate in parsing, leave M
+                "dd/M/yy",    // 12/7/19    // leave for readability
+                "d/MM/yyyy",  // 12/07/2019 // MM VS M is indiscriminate in parsing, leave M
+                "d/MM/yy",    // 12/07/19   // MM VS M is indiscriminate in parsing, leave M
+                "d/M/yyyy",   // 12/7/2019  // leave for readability
+                "d/M/yy"      // 12/7/19    // leave for readability
             }},
             {"en-US", new List<string> {
                 "MM/dd/yyyy", // 10/24/2019

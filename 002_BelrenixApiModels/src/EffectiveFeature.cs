@@ -4,7 +4,7 @@
  */
 namespace Belrenix.Api.Models
 {
-    public class EffectiveFeature: SystemObject
+    public class EffectiveFeature: EntityBase
     {
         public string Name { get; init; } = "";
 
@@ -18,9 +18,9 @@ namespace Belrenix.Api.Models
 
         /// <summary>
         /// Each value takes the override when that is non-null and the default otherwise, and
-        /// Source is Org when either override value is set. Example: a default of true with
-        /// OrgBooleanValue false gives false from Org, since false is not null. A null orgOverride
-        /// copies the defaults with Source Default.
+        /// Source is Override when either override value is set. Example: a default of true with
+        /// OrgBooleanValue false gives false from Override, since false is not null. A null
+        /// orgOverride copies the defaults with Source Default.
         /// </summary>
         public static EffectiveFeature ApplyOverride(Feature feature, OrgFeature? orgOverride)
         {
@@ -38,7 +38,7 @@ namespace Belrenix.Api.Models
                 EffectiveIntegerValue = orgOverride?.OrgIntegerValue ?? feature.DefaultIntegerValue,
                 Source = orgOverride?.OrgBooleanValue == null && orgOverride?.OrgIntegerValue == null
                     ? FeatureSource.Default
-                    : FeatureSource.Org
+                    : FeatureSource.Override
             };
 
             return effectiveFeature;

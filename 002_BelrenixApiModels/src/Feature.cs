@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace Belrenix.Api.Models;
 
-public class Feature : SystemObject
+public class Feature : EntityBase
 {
   public string Name { get; init; } = "";
 

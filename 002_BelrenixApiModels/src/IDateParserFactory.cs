@@ -2,7 +2,6 @@
  * Builds a DateParser either from a localizable object or from a user context together with a user
  * collection.
  */
-using Common.DateParsers;
 namespace Belrenix.Api.Models
 {
   public interface IDateParserFactory

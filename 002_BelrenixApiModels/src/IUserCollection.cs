@@ -15,4 +15,6 @@ namespace Belrenix.Api.Models
 
     IReadOnlyDictionary<string, U> UserIdToUser { get; }
   }
+
+  public interface IUserCollection : IUserCollection<IUser> {}
 }

@@ -6,7 +6,6 @@
 using NodaTime;
 using System.Diagnostics.CodeAnalysis;
 using System.Web;
-using Belrenix.Common.Common;
 using Belrenix.Common.Properties;
 using System.Collections.Immutable;
 

@@ -8,7 +8,7 @@ namespace Belrenix.Api.Models;
 public class JiraHostIntegrationSettings : BaseInstanceIntegrationSettings
 {
     public override string Class { get; init; } = "JiraHostIntegrationSettings";
-    public List<TaskStatus> CompletedStatuses { get; init; } = new List<TaskStatus>();
+    public List<JiraStatus> CompletedStatuses { get; init; } = new List<JiraStatus>();
     public List<JiraProject> Projects { get; init; } = new List<JiraProject>();
 }
 

@@ -6,7 +6,6 @@
  * Callout and EmailAndInApp.
  */
 using System.Collections.Immutable;
-using Belrenix.Common.Common;
 
 namespace Belrenix.Api.Models
 {
