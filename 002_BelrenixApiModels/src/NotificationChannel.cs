@@ -1,7 +1,8 @@
 /*
- * Notification channels: 29 members declared in alphabetical order of wire text, from
- * ApprovalAssigned at 0 to WorkAssignment at 28. Twelve wire texts, such as "mention" and
- * "freshness", also appear in NotificationEvent, but the two enums give them different numbers.
+ * Notification channels: 33 members. The first 29 are declared in alphabetical order of wire text,
+ * from ApprovalAssigned at 0 to WorkAssignment at 28, and Callout, Email, EmailOptionalCallout and
+ * EmailAndInApp follow at 29 to 32. Twelve wire texts, such as "mention" and "freshness", also
+ * appear in NotificationEvent, but the two enums give them different numbers.
  */
 using System.Runtime.Serialization;
 namespace Belrenix.Api.Models
@@ -78,6 +79,14 @@ namespace Belrenix.Api.Models
     [EnumMember(Value = "userRoleChanged")]
     UserRoleChanged,
     [EnumMember(Value = "workAssignment")]
-    WorkAssignment
+    WorkAssignment,
+    [EnumMember(Value = "callout")]
+    Callout,
+    [EnumMember(Value = "email")]
+    Email,
+    [EnumMember(Value = "emailOptionalCallout")]
+    EmailOptionalCallout,
+    [EnumMember(Value = "emailAndInApp")]
+    EmailAndInApp
   };
 }

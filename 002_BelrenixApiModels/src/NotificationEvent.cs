@@ -1,8 +1,8 @@
 /*
- * Notification event kinds: 57 members whose wire texts are their camelCase names, from
- * ApprovalApproved at ordinal 0 to WorkAssignment at 56. The declaration order is mostly
- * alphabetical, and each ordinal is tied to its position, so inserting a member anywhere but the
- * end renumbers every later one.
+ * Notification event kinds: 91 members whose wire texts are their camelCase names, from
+ * ApprovalApproved at ordinal 0 to WorkAssignment at 56, then 34 more from InviteAccepted at 57 to
+ * NewSsoReminder at 90. The first 57 are mostly alphabetical, and each ordinal is tied to its
+ * position, so inserting a member anywhere but the end renumbers every later one.
  */
 using System.Runtime.Serialization;
 namespace Belrenix.Api.Models
@@ -148,6 +148,74 @@ namespace Belrenix.Api.Models
     [EnumMember(Value = "verifyEmail")]
     VerifyEmail,
     [EnumMember(Value = "workAssignment")]
-    WorkAssignment
+    WorkAssignment,
+    [EnumMember(Value = "inviteAccepted")]
+    InviteAccepted,
+    [EnumMember(Value = "jitProvision")]
+    JitProvision,
+    [EnumMember(Value = "inviteSent")]
+    InviteSent,
+    [EnumMember(Value = "controlWorkflowChanged")]
+    ControlWorkflowChanged,
+    [EnumMember(Value = "requestWorkflowChanged")]
+    RequestWorkflowChanged,
+    [EnumMember(Value = "policyWorkflowChanged")]
+    PolicyWorkflowChanged,
+    [EnumMember(Value = "reviewWorkflowChanged")]
+    ReviewWorkflowChanged,
+    [EnumMember(Value = "docLinkLabelChanged")]
+    DocLinkLabelChanged,
+    [EnumMember(Value = "labelExpiringSoon")]
+    LabelExpiringSoon,
+    [EnumMember(Value = "connectionSyncUnresolvedDuplicates")]
+    ConnectionSyncUnresolvedDuplicates,
+    [EnumMember(Value = "configAlert")]
+    ConfigAlert,
+    [EnumMember(Value = "audienceInviteSent")]
+    AudienceInviteSent,
+    [EnumMember(Value = "scheduleReport")]
+    ScheduleReport,
+    [EnumMember(Value = "connectionHealth")]
+    ConnectionHealth,
+    [EnumMember(Value = "integrationDigest")]
+    IntegrationDigest,
+    [EnumMember(Value = "assignedToTask")]
+    AssignedToTask,
+    [EnumMember(Value = "commentOnTask")]
+    CommentOnTask,
+    [EnumMember(Value = "documentStatusChanged")]
+    DocumentStatusChanged,
+    [EnumMember(Value = "taskStatusChanged")]
+    TaskStatusChanged,
+    [EnumMember(Value = "taskDueIn24Hours")]
+    TaskDueIn24Hours,
+    [EnumMember(Value = "controlAutomationFailed")]
+    ControlAutomationFailed,
+    [EnumMember(Value = "documentEditProposed")]
+    DocumentEditProposed,
+    [EnumMember(Value = "documentVersionReverted")]
+    DocumentVersionReverted,
+    [EnumMember(Value = "documentApprovalRequired")]
+    DocumentApprovalRequired,
+    [EnumMember(Value = "documentRejected")]
+    DocumentRejected,
+    [EnumMember(Value = "reviewFinalized")]
+    ReviewFinalized,
+    [EnumMember(Value = "reviewStarted")]
+    ReviewStarted,
+    [EnumMember(Value = "digestShare")]
+    DigestShare,
+    [EnumMember(Value = "blueprintMayBeOutOfDate")]
+    BlueprintMayBeOutOfDate,
+    [EnumMember(Value = "issueTargetChanged")]
+    IssueTargetChanged,
+    [EnumMember(Value = "exportPolicyDocx")]
+    ExportPolicyDocx,
+    [EnumMember(Value = "exportReportDocx")]
+    ExportReportDocx,
+    [EnumMember(Value = "newSso")]
+    NewSso,
+    [EnumMember(Value = "newSsoReminder")]
+    NewSsoReminder
   };
 }
