@@ -58,9 +58,8 @@ namespace Belrenix.Common.Properties
 
         public static PropertyBag FromOptionalObjectDictionary(Dictionary<string, object?> sourceDictionary)
         {
-            // The new dictionary uses the default case-sensitive comparer. Reads still match any
-            // casing, because the getter looks up through a case-insensitive copy.
-            var dictionary = new Dictionary<string, object?>();
+            // The new dictionary ignores case, like the one new PropertyBag() holds.
+            var dictionary = new Dictionary<string, object?>(StringComparer.OrdinalIgnoreCase);
             foreach (var pair in sourceDictionary)
             {
                 if (pair.Value != null)

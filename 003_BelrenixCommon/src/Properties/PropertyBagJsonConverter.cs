@@ -61,7 +61,7 @@ namespace Belrenix.Common.Properties
 
             // Null-valued properties are dropped here, so {"a": null} reads as an empty bag. The
             // resulting dictionary ignores case, like the one new PropertyBag() holds.
-            return new PropertyBag(dictionary.Where(pair => pair.Value != null).ToDictionary(StringComparer.OrdinalIgnoreCase));
+            return PropertyBag.FromOptionalObjectDictionary(dictionary);
         }
 
         public override void Write(Utf8JsonWriter writer, PropertyBag value, JsonSerializerOptions options)
