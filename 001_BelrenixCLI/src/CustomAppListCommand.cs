@@ -39,7 +39,7 @@ public class CustomAppListCommand : CommandsBase
         // The response goes to OutputFormatter, which is told to expect a JSON array of CustomApp.
         // A non-success status has already thrown above, and nothing here catches it, so errors
         // leave through the command handler.
-        await OutputFormatter.WriteResponse<CustomApp>(response, expectArray: true, format: format);
+        await OutputFormatter.WriteResponse<CustomApp>(response, isArray: true, format: format);
 
         return (int)ExitCode.Success;
     }
