@@ -14,6 +14,11 @@ namespace Belrenix.CLI;
 public class EnvironmentSettings
 {
     /// <summary>
+    /// HP_CLI_LOCALDEV_URL, when set, points the LocalDev entry at a service on this machine.
+    /// </summary>
+    private static readonly string? s_localDevUrl = Environment.GetEnvironmentVariable("HP_CLI_LOCALDEV_URL")?.TrimEnd('/');
+
+    /// <summary>
     /// Several entries share values. LocalDevFR repeats LocalDev except for its subscription, while
     /// StageCGC and ProdCGC carry exactly the same settings as StageFR and ProdFR, including their
     /// subscriptions.
@@ -24,10 +29,10 @@ public class EnvironmentSettings
             HpEnvironment.LocalDev,
             new HpEnvironmentSettings
             {
-                RedirectBaseUrl = "https://redirect.local-service.example",
-                OAuthUrl = "https://accounts.local-service.example/oauth",
+                RedirectBaseUrl = s_localDevUrl ?? "https://redirect.local-service.example",
+                OAuthUrl = s_localDevUrl != null ? s_localDevUrl + "/oauth" : "https://accounts.local-service.example/oauth",
                 ClientID = "YOUR_CLIENT_ID_LOCALDEV",
-                ApiBaseUrl = "https://api.local-service.example",
+                ApiBaseUrl = s_localDevUrl ?? "https://api.local-service.example",
                 Subscription = "hplocaldev",
             }
         },
