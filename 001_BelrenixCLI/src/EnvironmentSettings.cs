@@ -19,7 +19,8 @@ public class EnvironmentSettings
     private static readonly string? s_localDevUrl = Environment.GetEnvironmentVariable("HP_CLI_LOCALDEV_URL")?.TrimEnd('/');
 
     /// <summary>
-    /// Several entries share values. LocalDevFR repeats LocalDev except for its subscription, while
+    /// Several entries share values. LocalDevFR repeats LocalDev (as it is without
+    /// HP_CLI_LOCALDEV_URL) except for its subscription, while
     /// StageCGC and ProdCGC carry exactly the same settings as StageFR and ProdFR, including their
     /// subscriptions.
     /// </summary>
