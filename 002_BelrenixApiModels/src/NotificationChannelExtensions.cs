@@ -1,7 +1,8 @@
 /*
  * Defines which notification events each channel may carry and exposes fixed sets of channels and
  * events. s_allowedEvents maps four channels to their allowed events, and ValidateEvent checks a
- * channel and event pair against it, throwing when the pair is not allowed. Some events are
+ * channel and event pair against it, throwing when the pair is not allowed; a channel without an
+ * entry is not restricted by it. Some events are
  * allowed on several channels, such as the workflow-changed events, which appear under both
  * Callout and EmailAndInApp.
  */
@@ -32,8 +33,8 @@ namespace Belrenix.Api.Models
             .Add(NotificationEvent.InviteSent);
 
         /// <summary>
-        /// Only Callout, Email, EmailOptionalCallout and EmailAndInApp have entries. An event must
-        /// be listed under a channel here, or ValidateEvent rejects it for that channel.
+        /// Only Callout, Email, EmailOptionalCallout and EmailAndInApp have entries. On those
+        /// channels an event must be listed here, or ValidateEvent rejects it for that channel.
         /// </summary>
         private static readonly IDictionary<NotificationChannel, HashSet<NotificationEvent>> s_allowedEvents =
             new Dictionary<NotificationChannel, HashSet<NotificationEvent>>
@@ -91,14 +92,12 @@ namespace Belrenix.Api.Models
             };
 
         /// <summary>
-        /// Finds the channel through the indexer, so a channel with no entry throws
-        /// KeyNotFoundException rather than the ArgumentException thrown for a disallowed event.
-        /// For example, Email with InviteSent passes, while Callout with InviteSent throws
-        /// ArgumentException.
+        /// A channel with no entry passes every event, leaving its rules to the caller. For example,
+        /// Email with InviteSent passes, while Callout with InviteSent throws ArgumentException.
         /// </summary>
         public static void ValidateEvent(this NotificationChannel channel, NotificationEvent @event)
         {
-            if (!s_allowedEvents[channel].Contains(@event))
+            if (s_allowedEvents.TryGetValue(channel, out var events) && !events.Contains(@event))
             {
                 throw new ArgumentException($"Notification channel does not support the event; channel: {channel}, event: {@event}");
             }

@@ -142,7 +142,7 @@ namespace Belrenix.Api.Models
     [EnumMember(Value = "userRoleChanged")]
     UserRoleChanged,
     /// <summary>
-    /// VerifyEmail (55) and WorkAssignment (56) close the list; "workAssignment" is also a
+    /// VerifyEmail (55) and WorkAssignment (56) close the first 57; "workAssignment" is also a
     /// NotificationChannel wire text, at ordinal 28 there.
     /// </summary>
     [EnumMember(Value = "verifyEmail")]

@@ -38,6 +38,16 @@ public class NotificationTests
     }
 
     [Fact]
+    public void NotificationModel_AppliesItsOwnRulesOnAChannelTheEventTableDoesNotList()
+    {
+        var json = ValidJson.Replace("emailAndInApp", "assignedTaskDue").Replace("issueTargetChanged", "taskDueIn24Hours");
+
+        Assert.Throws<ArgumentException>(() => BelrenixJsonSerializer.Deserialize<NotificationModel>(json));
+        var model = BelrenixJsonSerializer.Deserialize<NotificationModel>(json.Replace("\"issue\"", "\"task\""))!;
+        Assert.Equal(NotificationChannel.AssignedTaskDue, model.Channel);
+    }
+
+    [Fact]
     public void ValidateEvent_AllowsOnlyTheEventsListedForTheChannel()
     {
         NotificationChannel.Email.ValidateEvent(NotificationEvent.InviteSent);
