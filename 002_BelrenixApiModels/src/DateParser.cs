@@ -157,8 +157,10 @@ namespace Belrenix.Api.Models
         /// </summary>
         public Instant CsvStringToInstant(string csvStr)
         {
-            // Strip off timezone if given a full string representation like 2021-06-03 16:37:14 UTC, just keep date
-            var strippedCsvStr = csvStr.Split()[0];
+            // Strip off timezone if given a full string representation like 2021-06-03 16:37:14 UTC, just keep date.
+            // A date separator with a space in it (". " for sl-SI) adds words to each of the date's two separators.
+            var dateWords = 1 + 2 * (_culture.DateTimeFormat.DateSeparator.Split().Length - 1);
+            var strippedCsvStr = string.Join(" ", csvStr.Split().Take(dateWords));
 
             // Same fallback as in InstantToString: an unknown zone id is read as UTC.
             var timeZone = DateTimeZoneProviders.Tzdb.GetZoneOrNull(_timeZone);

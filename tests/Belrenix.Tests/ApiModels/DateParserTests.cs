@@ -46,11 +46,14 @@ public class DateParserTests
     }
 
     [Fact]
-    public void InstantToString_WritesSlovenianDatesDayFirstWithTheCultureSeparator()
+    public void InstantToString_WritesSlovenianDatesDayFirstWithTheCultureSeparatorThatParsingReadsBack()
     {
         var separator = new CultureInfo("sl-SI").DateTimeFormat.DateSeparator;
+        var parser = For("sl", "SI");
+        var printed = parser.InstantToString(Instant.FromUtc(2019, 7, 12, 9, 0));
 
-        Assert.Equal($"12{separator}07{separator}2019", For("sl", "SI").InstantToString(Instant.FromUtc(2019, 7, 12, 9, 0)));
+        Assert.Equal($"12{separator}07{separator}2019", printed);
+        Assert.Equal(Instant.FromUtc(2019, 7, 12, 12, 0), parser.CsvStringToInstant(printed + " 16:37:14 UTC"));
     }
 
     [Fact]
