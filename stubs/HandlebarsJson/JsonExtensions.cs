@@ -26,16 +26,18 @@ public static class JsonExtensions
     }
 
     /// <summary>
-    /// Objects and arrays stay JsonElement so paths can go on into them; every other value becomes
-    /// its CLR counterpart, integers as long and other numbers as double.
+    /// Objects stay JsonElement so paths can go on into them, and arrays become lists of their
+    /// values, so Handlebars treats them as lists (an empty one is falsy); every other value
+    /// becomes its CLR counterpart, integers as long and other numbers as double.
     /// </summary>
     internal static object? ToValue(JsonElement element) => element.ValueKind switch
     {
         JsonValueKind.String => element.GetString(),
-        JsonValueKind.Number => element.TryGetInt64(out var longValue) ? longValue : element.GetDouble(),
+        JsonValueKind.Number => element.TryGetInt64(out var longValue) ? (object)longValue : element.GetDouble(),
         JsonValueKind.True => true,
         JsonValueKind.False => false,
-        JsonValueKind.Object or JsonValueKind.Array => element,
+        JsonValueKind.Array => element.EnumerateArray().Select(ToValue).ToList(),
+        JsonValueKind.Object => element,
         _ => null
     };
 

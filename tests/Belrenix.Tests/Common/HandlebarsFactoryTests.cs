@@ -8,7 +8,7 @@ namespace Belrenix.Tests.Common;
 public class HandlebarsFactoryTests
 {
     private const string Json = """
-        {"name":"Ann","n":7,"d":2.5,"zero":0,"ts":86400,"tags":["a","b"],
+        {"name":"Ann","n":7,"d":2.5,"zero":0,"ts":86400,"tags":["a","b"],"none":[],
          "user":{"address":{"city":"Oslo"},"age":30},"people":[{"name":"P"},{"name":"Q"}]}
         """;
 
@@ -20,8 +20,8 @@ public class HandlebarsFactoryTests
     {
         const string template = "{{name}} {{user.address.city}} {{n}} {{d}} {{tags.[1]}} {{missing}}|" +
             "{{#each tags}}{{@index}}{{this}}{{/each}}|{{#each people}}{{name}}{{#if @last}}.{{/if}}{{/each}}|" +
-            "{{#each user}}{{@key}}{{/each}}";
-        const string expected = "Ann Oslo 7 2.5 b |0a1b|PQ.|addressage";
+            "{{#each user}}{{@key}}{{/each}}|{{#if none}}y{{else}}none{{/if}} {{#if tags}}y{{else}}none{{/if}}";
+        const string expected = "Ann Oslo 7 2.5 b |0a1b|PQ.|addressage|none y";
 
         Assert.Equal(expected, Render(template, JsonDocument.Parse(Json).RootElement));
         Assert.Equal(expected, Render(template, JsonDocument.Parse(Json)));
