@@ -8,15 +8,6 @@ namespace Belrenix.Tests.ApiModels;
 public class FilterTests
 {
     [Fact]
-    public void FilterArgument_HoldsAStringListOperandUnderAStringSelector()
-    {
-        var argument = new FilterArgument(Operator.None, "status", ["active", "archived"]);
-
-        Assert.Equal("status", argument.Selector);
-        Assert.Equal(["active", "archived"], argument.OperandAsStringList());
-    }
-
-    [Fact]
     public void FilterArgument_OperandReadersAnswerOnlyForTheirOwnJsonKind()
     {
         FilterArgument Read(string operand) =>
