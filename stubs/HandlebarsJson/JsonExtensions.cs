@@ -94,7 +94,7 @@ internal class JsonObjectDescriptorProvider : IObjectDescriptorProvider, IMember
         switch (element.ValueKind)
         {
             case JsonValueKind.Array:
-                var items = element.EnumerateArray().Select(JsonExtensions.ToValue).ToList();
+                var items = (List<object?>)JsonExtensions.ToValue(element)!;
                 new ListIterator<List<object?>, object?>().Iterate(writer, context, blockParamsVariables, items, template, ifEmpty);
                 break;
             case JsonValueKind.Object:
