@@ -123,8 +123,7 @@ public class CustomAppImportCommand : CommandsBase
         catch (ArgumentException ex)
         {
             Console.WriteLine(ex.Message);
-            // Reader validation errors map to a usage error; an unrecognised appType raises
-            // ApplicationException instead and is reported by the general catch below.
+            // Reader validation errors, an unrecognised appType among them, map to a usage error.
             return (int)ExitCode.UsageError;
         }
         catch (Exception ex)

@@ -58,7 +58,7 @@ public class CustomAppLogsCommand : CommandsBase
                 string queryString = $"?startDateTime={startDateTime}";
                 if (continuationToken != null)
                 {
-                    queryString += $"&continuationToken={continuationToken}";
+                    queryString += $"&continuationToken={Uri.EscapeDataString(continuationToken)}";
                 }
 
                 var response = await apiClient.GetAsync($"v1/customapps/{customAppId}/events{queryString}");

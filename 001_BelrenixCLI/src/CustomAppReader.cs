@@ -55,7 +55,7 @@ public class CustomAppReader
             }
             else
             {
-                throw new ApplicationException("Invalid appType: " + appType);
+                throw new ArgumentException("Invalid appType: " + appType);
             }
         }
         catch (KeyNotFoundException)

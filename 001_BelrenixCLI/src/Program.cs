@@ -50,8 +50,8 @@ class Program{
         
         int exitCode = await rootCommand.InvokeAsync(args);
         // Restores the console cursor after the command finishes, before the exit code is
-        // returned.
-        Console.CursorVisible = true;
+        // returned. Redirected output has no cursor, and on Windows setting it would throw.
+        if (!Console.IsOutputRedirected) Console.CursorVisible = true;
         return exitCode;
     }
 }

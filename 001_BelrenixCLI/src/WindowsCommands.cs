@@ -39,22 +39,26 @@ public class WindowsCommands : CommandsBase
         // user's stored value, so a longer directory that contains this one also counts as
         // present.
         bool containsBelrenixPath = envVarPath.Contains(hpCliDirectory);
+        // The user's Environment key is opened only when the process PATH lacks the directory,
+        // and is closed when AddToPath returns.
+        using RegistryKey? environmentKey = containsBelrenixPath ? null : Registry.CurrentUser.OpenSubKey("Environment", true)!;
         if (!containsBelrenixPath)
         {
             // DoNotExpandEnvironmentNames keeps references such as %USERPROFILE% unexpanded, so
             // they are written back unchanged. Trimming ';' avoids a doubled separator when the
             // directory is appended.
-            registryPath = Registry.CurrentUser.OpenSubKey("Environment", true)!.GetValue(
+            registryPath = environmentKey!.GetValue(
                 "Path", "", RegistryValueOptions.DoNotExpandEnvironmentNames)!.ToString()!.TrimEnd(';');
             containsBelrenixPath = registryPath.Contains(hpCliDirectory);
         }
 
         if (!containsBelrenixPath)
         {
-            // The User target changes the stored value for new processes only; the running shell
-            // keeps its old PATH.
-            Environment.SetEnvironmentVariable("PATH",
-                $"{registryPath};{hpCliDirectory}", EnvironmentVariableTarget.User);
+            // The value is stored as an expandable string, so references such as %USERPROFILE%
+            // keep expanding. The broadcast lets new processes see it; the running shell keeps
+            // its old PATH.
+            environmentKey!.SetValue("Path", $"{registryPath};{hpCliDirectory}", RegistryValueKind.ExpandString);
+            SendMessageTimeout(HwndBroadcast, WmSettingChange, IntPtr.Zero, "Environment", SmtoAbortIfHung, 1000, out _);
 
             Console.WriteLine("Added Belrenix CLI directory to the current user's path.");
         }
@@ -65,4 +69,11 @@ public class WindowsCommands : CommandsBase
 
         return (int)ExitCode.Success;
     }
+
+    private static readonly IntPtr HwndBroadcast = new IntPtr(0xffff);
+    private const uint WmSettingChange = 0x001A;
+    private const uint SmtoAbortIfHung = 0x0002;
+
+    [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+    private static extern IntPtr SendMessageTimeout(IntPtr hWnd, uint msg, IntPtr wParam, string lParam, uint flags, uint timeout, out IntPtr result);
 }
