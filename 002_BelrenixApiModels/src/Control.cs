@@ -38,8 +38,8 @@ namespace Belrenix.Api.Models
 
         /// <summary>
         /// Compares Implementation, TestingStatus, Owner and Health with ordinal, case-sensitive
-        /// equality, then requires every owner here to appear in other. Owners that appear only in
-        /// other do not make the two states differ.
+        /// equality, then requires both to hold the same set of owners, so an owner added or
+        /// removed on either side makes the two states differ.
         /// </summary>
         public bool TriggerStateIsEqual(Control other)
         {
@@ -59,7 +59,7 @@ namespace Belrenix.Api.Models
             {
                 return false;
             }
-            if(this.Owners.Except(other.Owners).Any())
+            if(!this.Owners.SetEquals(other.Owners))
             {
                 return false;
             }

@@ -24,8 +24,8 @@ namespace Belrenix.Api.Models
 
         /// <summary>
         /// Compares against the current UTC time. A null Expiration makes the lifted &lt; false, so
-        /// the result then depends only on whether FreshAsOfDate is set; with Expiration set, the
-        /// result is whether it lies before now.
+        /// the object then never expires; with Expiration set, the result is whether it lies
+        /// before now.
         /// </summary>
         public bool FreshnessIsExpired()
         {
@@ -34,8 +34,7 @@ namespace Belrenix.Api.Models
             // Freshness does not expire if an evidence's "Valid until" field is set to blank
             // or "Freshness window" is not enabled in Settings > Evidence
 
-            return this.Expiration == null && this.FreshAsOfDate != null
-                || this.Expiration < now;
+            return this.Expiration < now;
         }
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace Belrenix.Api.Models
       // Every entry is checked, and an empty Criteria returns true.
       foreach (KeyValuePair<string, object> entry in Criteria)
       {
-        var val = entry.Value.ToString();
+        var val = entry.Value?.ToString();
         // Matches on the value's ToString text, so a value "CriterionValue|x" under key "region"
         // needs a non-null "regionSavedCriterion" entry, or the method returns false.
         if (val != null && val.StartsWith("CriterionValue|"))

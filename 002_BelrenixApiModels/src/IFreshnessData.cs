@@ -15,14 +15,14 @@ namespace Belrenix.Api.Models
     public Period? FreshForDuration { get; init; }
     public Instant? FreshAsOfDate { get; init; }
     /// <summary>
-    /// When Expiration is set, the record counts as expired once Expiration is earlier than the
-    /// current UTC time; this default body is reachable only through an IFreshnessData reference.
+    /// The record counts as expired once Expiration is earlier than the current UTC time; without
+    /// an Expiration it never expires. This default body is reachable only through an
+    /// IFreshnessData reference.
     /// </summary>
     public bool FreshnessIsExpired()
     {
       return this.Expiration != null
-        ? (Instant)this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime())
-        : this.FreshAsOfDate != null;
+        && (Instant)this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime());
     }
     public string? FreshAsOfNote { get; init; }
     public Instant? Expiration { get; init; }

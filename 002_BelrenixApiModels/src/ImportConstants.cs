@@ -77,12 +77,14 @@ namespace Belrenix.Api.Models
         /// </summary>
         public static readonly string ExtraDbConnectionStringParams = IsLocalDev ? "Include Error Detail=true;" : "";
         public static readonly string DbBackendUserConnectionString = $"Host={DbHost};" +
+                    $"Port={DbPort};" +
                     $"Username={DbBackendUser};" +
                     $"Password={DbBackendUserPassword};" +
                     $"Database={DbName};"
                     + "Command Timeout=1200;"
                     + ExtraDbConnectionStringParams;
         public static readonly string DbOpsUserConnectionString = $"Host={DbHost};" +
+                    $"Port={DbPort};" +
                     $"Username={DbOpsUser};" +
                     $"Password={DbOpsUserPassword};" +
                     $"Database={DbName};"

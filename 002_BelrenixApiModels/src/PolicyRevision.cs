@@ -21,9 +21,9 @@ namespace Belrenix.Api.Models
         public Proof? Document { get; init; }
 
         /// <summary>
-        /// Copies the listed members from the given version one by one. Members not assigned here,
-        /// such as OrgId, keep their initial values, so a member added to PolicyVersion or its
-        /// bases must also be copied here.
+        /// Copies the listed members from the given version one by one. Members not assigned here
+        /// keep their initial values, so a member added to PolicyVersion or its bases must also be
+        /// copied here.
         /// </summary>
         public PolicyVersionAndDocument(
             PolicyVersion policyVersion,
@@ -31,6 +31,10 @@ namespace Belrenix.Api.Models
         )
         {
             Id = policyVersion.Id;
+            OrgId = policyVersion.OrgId;
+            Permissions = policyVersion.Permissions;
+            CreatedBy = policyVersion.CreatedBy;
+            UpdatedBy = policyVersion.UpdatedBy;
             Name = policyVersion.Name;
             PolicyId = policyVersion.PolicyId;
             DocumentId = policyVersion.DocumentId;

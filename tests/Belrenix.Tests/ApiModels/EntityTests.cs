@@ -47,7 +47,8 @@ public class EntityTests
         };
         var control = Make("healthy", "a");
 
-        Assert.True(control.TriggerStateIsEqual(Make("healthy", "a", "b")));
+        Assert.True(control.TriggerStateIsEqual(Make("healthy", "a")));
+        Assert.False(control.TriggerStateIsEqual(Make("healthy", "a", "b")));
         Assert.False(Make("healthy", "a", "b").TriggerStateIsEqual(control));
         Assert.False(control.TriggerStateIsEqual(Make("Healthy", "a")));
 
@@ -144,7 +145,7 @@ public class EntityTests
     }
 
     [Fact]
-    public void FreshnessIsExpired_UsesExpirationWhenSetAndElseWhetherAFreshDateExists()
+    public void FreshnessIsExpired_OnlyOnceAnExpirationHasPassed()
     {
         var past = SystemClock.Instance.GetCurrentInstant() - Duration.FromDays(1);
         var future = past + Duration.FromDays(2);
@@ -158,7 +159,7 @@ public class EntityTests
         {
             Assert.True(check(past, null));
             Assert.False(check(future, past));
-            Assert.True(check(null, past));
+            Assert.False(check(null, past));
             Assert.False(check(null, null));
         }
     }
@@ -189,7 +190,8 @@ public class EntityTests
         var version = new PolicyVersion
         {
             Id = "v1", Name = "2024", PolicyId = "p1", DocumentId = "d1", CreatedOn = created,
-            UpdatedOn = created, Status = ObjectStatus.Archived
+            UpdatedOn = created, Status = ObjectStatus.Archived, OrgId = "org1", Permissions = ["read"],
+            CreatedBy = "u1", UpdatedBy = "u2"
         };
         var document = new Proof();
 
@@ -197,6 +199,22 @@ public class EntityTests
 
         Assert.Equal(("v1", "2024", "p1", "d1"), (combined.Id, combined.Name, combined.PolicyId, combined.DocumentId));
         Assert.Equal((created, created, ObjectStatus.Archived), (combined.CreatedOn, combined.UpdatedOn, combined.Status));
+        Assert.Equal(("org1", "u1", "u2"), (combined.OrgId, combined.CreatedBy, combined.UpdatedBy));
+        Assert.Equal(["read"], combined.Permissions);
         Assert.Same(document, combined.Document);
+    }
+
+    [Fact]
+    public void ZipDefaults_PadsTheShorterSequenceWithDefaults()
+    {
+        Assert.Equal([("a", null), ("b", null)], LinkMitigationReqUtil<string, string?>.ZipDefaults(["a", "b"], []));
+        Assert.Equal([(null, 1), (null, 2)], LinkMitigationReqUtil<string?, int>.ZipDefaults([], [1, 2]));
+    }
+
+    [Fact]
+    public void ImportConstants_ConnectionStringsNameTheDatabasePort()
+    {
+        Assert.Contains($"Port={ImportConstants.DbPort};", ImportConstants.DbBackendUserConnectionString);
+        Assert.Contains($"Port={ImportConstants.DbPort};", ImportConstants.DbOpsUserConnectionString);
     }
 }

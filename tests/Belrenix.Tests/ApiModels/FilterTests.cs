@@ -82,7 +82,7 @@ public class FilterTests
     public void HypersyncIntegrationSettings_CriteriaValuesNeedASavedCriterion()
     {
         var settings = BelrenixJsonSerializer.Deserialize<HypersyncIntegrationSettings>(
-            "{\"criteria\": {\"region\": \"CriterionValue|eu\", \"other\": \"plain\", \"count\": 3}}")!;
+            "{\"criteria\": {\"region\": \"CriterionValue|eu\", \"other\": \"plain\", \"count\": 3, \"empty\": null}}")!;
 
         Assert.False(settings.IsCriteriaValid());
         settings.Criteria["regionSavedCriterion"] = new { id = "eu" };
