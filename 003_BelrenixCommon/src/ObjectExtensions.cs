@@ -12,7 +12,9 @@ public static class ObjectExtensions
 
         stringBuilder.AppendLine(type.FullName + "{");
 
-        foreach (var prop in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+        // Indexers take arguments and have no single value, so they are left out.
+        foreach (var prop in obj.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                     .Where(prop => prop.GetIndexParameters().Length == 0))
         {
             stringBuilder.AppendLine($"\t{prop.Name}: {prop.GetValue(obj)?.ToString() ?? "null"}");
         }

@@ -42,7 +42,10 @@ namespace Belrenix.Common.Properties
             }
 
             // If not pattern string, check if it's a Unix timestamp
-            if (double.TryParse(stringValue, out var unixTimestamp))
+            // A number beyond the range of Instant, such as a timestamp in milliseconds, gives null.
+            if (double.TryParse(stringValue, out var unixTimestamp)
+                && unixTimestamp * 1000 >= Instant.MinValue.ToUnixTimeMilliseconds()
+                && unixTimestamp * 1000 <= Instant.MaxValue.ToUnixTimeMilliseconds())
             {
                 // The number is taken as seconds, possibly fractional, and scaled to milliseconds,
                 // so "1.5" becomes 1500 ms. Anything below a millisecond is truncated by the long

@@ -101,9 +101,8 @@ namespace Belrenix.Common.Properties
         {
             // Each value is compared with Equals on the stored object, so types must match
             // exactly: a long 1 does not equal an int 1, and nested bags compare by reference. A
-            // key absent from other makes its indexer throw KeyNotFoundException rather than
-            // return false.
-            return this.All(pair => other[pair.Key]!.Equals(pair.Value));
+            // key absent from other gives false, and null matches only null.
+            return this.All(pair => other.TryGetValue(pair.Key, out var value) && Equals(value, pair.Value));
         }
 
         public int Count => _dictionary.Count;
@@ -209,9 +208,11 @@ namespace Belrenix.Common.Properties
             }
             set
             {
-                // Unlike the getter, the lookup below uses the backing dictionary's own comparer,
-                // and new entries are stored under the lowercased segment.
+                // Like the getter, the lookup ignores case, so an existing entry is updated under
+                // its own spelling; new entries are stored under the lowercased segment.
                 var parts = GetParts(key);
+                parts[0] = _dictionary.Keys.FirstOrDefault(actualKey =>
+                    parts[0].Equals(actualKey, StringComparison.InvariantCultureIgnoreCase)) ?? parts[0];
 
                 // Try to get the current value at the first part of the key
                 if (!_dictionary.TryGetValue(parts[0], out var thisValue))
@@ -487,12 +488,12 @@ namespace Belrenix.Common.Properties
         public override string ToString()
         {
             // Nested bags render recursively, so {a: 1, b: {c: 2}} prints as "{a: 1, b: {c: 2}}".
-            // Other values use their own ToString.
+            // Other values use their own ToString, and null prints as "null".
             return "{" + string.Join(", ",
                        _dictionary.Select(kvp =>
                            kvp.Key + ": " + (kvp.Value is PropertyBag propBag
                                ? propBag.ToString()
-                               : kvp.Value!.ToString()))) + "}";
+                               : kvp.Value?.ToString() ?? "null"))) + "}";
         }
 
         public void LogAsDebug(string prefix = "")
@@ -523,7 +524,7 @@ namespace Belrenix.Common.Properties
                         break;
                     default:
                         logger.Debug("Key: {Key}, Value: {Value} {ValueType}", key, pair.Value,
-                            pair.Value!.GetType());
+                            pair.Value?.GetType());
                         break;
                 }
             }

@@ -73,6 +73,7 @@ public class HelperTests
     {
         Assert.Equal($"{typeof(UserContext).FullName}{{\n\tId: u1\n}}\n",
             new UserContext { Id = "u1" }.Dump().ReplaceLineEndings("\n"));
+        Assert.Contains("\tCount: 1\n", new List<int> { 5 }.Dump().ReplaceLineEndings("\n"));
     }
 
     [Fact]

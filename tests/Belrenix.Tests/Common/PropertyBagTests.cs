@@ -38,7 +38,8 @@ public class PropertyBagTests
         Assert.Equal(3, union["y"]);
         Assert.True(source.IsSubsetOf(new PropertyBag { ["x"] = 1, ["y"] = 2, ["z"] = 0 }));
         Assert.False(source.IsSubsetOf(union));
-        Assert.Throws<KeyNotFoundException>(() => union.IsSubsetOf(new PropertyBag { ["x"] = 1 }));
+        Assert.False(union.IsSubsetOf(new PropertyBag { ["x"] = 1 }));
+        Assert.False(source.IsSubsetOf(new PropertyBag { ["x"] = 1, ["y"] = null }));
     }
 
     [Fact]
@@ -59,6 +60,19 @@ public class PropertyBagTests
         Assert.Throws<ArgumentException>(() => bag.Replace("n.x", 1));
         bag.Remove("n");
         Assert.Equal(2, bag.Count);
+
+        bag["Name"] = "c";
+        Assert.Equal("c", bag["name"]);
+        Assert.Equal(2, bag.Count);
+    }
+
+    [Fact]
+    public void ANullValuePrintsAndLogs()
+    {
+        var bag = new PropertyBag { ["a"] = 1, ["b"] = null };
+
+        Assert.Equal("{a: 1, b: null}", bag.ToString());
+        bag.LogAsDebug(new Serilog.LoggerConfiguration().CreateLogger());
     }
 
     [Fact]
@@ -129,6 +143,7 @@ public class PropertyBagTests
         Assert.Equal(expected, Converters.InstantFromString("2024-01-02T05:04:05+02:00"));
         Assert.Equal(Instant.FromUnixTimeMilliseconds(1500), Converters.InstantFromString("1.5"));
         Assert.Null(Converters.InstantFromString("soon"));
+        Assert.Null(Converters.InstantFromString("1700000000000"));
         Assert.Equal(expected, Converters.InstantFromStringWithDefault("", expected));
         Assert.Equal(Period.FromDays(2) + Period.FromHours(12), Converters.PeriodFromString("P1DT36H"));
         Assert.Null(Converters.PeriodFromString("1 day"));
