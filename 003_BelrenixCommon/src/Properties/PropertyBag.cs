@@ -424,9 +424,18 @@ namespace Belrenix.Common.Properties
                         break;
                     }
                     case List<object> objectList:
-                        // Possibly a List<string> that needs to be converted to the target type
-                        result = objectList.ConvertAll(o => (T)o);
-                        return true;
+                        try
+                        {
+                            // Possibly a List<string> that needs to be converted to the target type
+                            result = objectList.ConvertAll(o => (T)o);
+                            return true;
+                        }
+                        catch (InvalidCastException)
+                        {
+                            // An item of another type, such as the long a JSON number reads as
+                            // when T is int, fails the conversion.
+                            break;
+                        }
                     case string stringValue:
                         try
                         {
@@ -473,7 +482,7 @@ namespace Belrenix.Common.Properties
                     return false;
                 }
 
-                var strValue = objValue!.ToString();
+                var strValue = objValue?.ToString();
                 if (strValue == null)
                 {
                     return false;

@@ -34,14 +34,13 @@ namespace Belrenix.Common.Properties
                 return propertyValue;
             }
 
-            foreach (Match match in matches)
+            foreach (Match match in matches.Reverse())
             {
                 if (propertyBag.TryGetValue(match.Groups[1].Value, out var matchValue))
                 {
-                    // string.Replace swaps every occurrence of the token. With n = 3, "{n} and
-                    // {n}" becomes "3 and 3" on the first match, and the repeat finds nothing left
-                    // to replace.
-                    propertyValue = propertyValue.Replace(match.Value, ContextValueToString(matchValue));
+                    // Each match is replaced at its own place, the last first, so the places of
+                    // those before it still hold. With n = 3, "{n} and {n}" becomes "3 and 3".
+                    propertyValue = propertyValue.Remove(match.Index, match.Length).Insert(match.Index, ContextValueToString(matchValue));
                 }
             }
 
@@ -50,7 +49,7 @@ namespace Belrenix.Common.Properties
 
         /// <summary>
         /// Other values fall back to their own ToString, so a nested bag substitutes its "{key:
-        /// value}" text.
+        /// value}" text, and a null value substitutes empty text.
         /// </summary>
         private static string ContextValueToString(object? contextValue)
         {
@@ -58,7 +57,7 @@ namespace Belrenix.Common.Properties
             {
                 DateTime dateTimeValue => dateTimeValue.ToString("o"),
                 NodaTime.Instant instantValue => NodaTime.Text.InstantPattern.General.Format(instantValue),
-                _ => contextValue!.ToString() ?? string.Empty
+                _ => contextValue?.ToString() ?? string.Empty
             };
         }
     }

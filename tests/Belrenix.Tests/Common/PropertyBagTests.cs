@@ -67,12 +67,14 @@ public class PropertyBagTests
     }
 
     [Fact]
-    public void ANullValuePrintsAndLogs()
+    public void ANullValuePrintsLogsAndSubstitutes()
     {
         var bag = new PropertyBag { ["a"] = 1, ["b"] = null };
 
         Assert.Equal("{a: 1, b: null}", bag.ToString());
         bag.LogAsDebug(new Serilog.LoggerConfiguration().CreateLogger());
+        Assert.Equal("1:", PropertyTransformer.TransformAllMatches("{a}:{b}", bag));
+        Assert.False(bag.TryGetStringValues(["a", "b"], out _));
     }
 
     [Fact]
@@ -93,6 +95,7 @@ public class PropertyBagTests
 
         Assert.True(bag.TryGetValueAsList<long>("list", out var list));
         Assert.Equal([1L, 2L], list);
+        Assert.False(bag.TryGetValueAsList<int>("list", out _));
         Assert.True(bag.TryGetValueAsList<int>("listText", out var listText));
         Assert.Equal([4, 5], listText);
         Assert.True(bag.TryGetValueAsList<PropertyBag>("bags", out var bags));
