@@ -1,6 +1,6 @@
 /*
  * Wraps one positional value; conversion creates a provider parameter carrying only that value,
- * leaving name, type and direction at the provider's defaults.
+ * null as DBNull.Value, leaving name, type and direction at the provider's defaults.
  */
 using System.Data.Common;
 
@@ -12,7 +12,7 @@ public interface IGenericDbPositionalParameter
 
     public TParam ToProviderSpecificParameter<TParam>() where TParam : DbParameter, new()
     {
-        return new TParam { Value = Value };
+        return new TParam { Value = Value ?? DBNull.Value };
     }
 }
 

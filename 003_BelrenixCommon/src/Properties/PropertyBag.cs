@@ -38,8 +38,7 @@ namespace Belrenix.Common.Properties
 
         public PropertyBag(string jsonString) : this()
         {
-            // A null result leaves the empty bag from this(). A JsonException is not caught here,
-            // and TryParseStringAsNestedBag relies on that to tell JSON text from plain strings.
+            // A null result leaves the empty bag from this(). A JsonException is not caught here.
             var deserialized = BelrenixJsonSerializer.Deserialize<PropertyBag>(jsonString);
             if (deserialized != null)
             {
@@ -595,9 +594,10 @@ namespace Belrenix.Common.Properties
         {
             try
             {
-                // Text that fails to parse as a JSON object raises JsonException and is returned
-                // unchanged, so ordinary strings read back as strings.
-                return new PropertyBag(stringValue);
+                // Text that fails to parse as a JSON object raises JsonException, and text that
+                // parses to JSON null gives null; both are returned unchanged, so ordinary strings
+                // read back as strings.
+                return BelrenixJsonSerializer.Deserialize<PropertyBag>(stringValue) ?? (object)stringValue;
             }
             catch (JsonException)
             {

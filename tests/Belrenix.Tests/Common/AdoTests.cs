@@ -52,8 +52,8 @@ public class AdoTests
         var batchCommand = generic.ToProviderSpecificBatchCommand<NpgsqlBatchCommand, NpgsqlParameter>();
 
         Assert.Equal("SELECT $1, $2", command.CommandText);
-        Assert.Equal(new object?[] { 5, null }, command.Parameters.Select(parameter => parameter.Value));
-        Assert.Equal(new object?[] { 5, null }, batchCommand.Parameters.Select(parameter => parameter.Value));
+        Assert.Equal(new object?[] { 5, DBNull.Value }, command.Parameters.Select(parameter => parameter.Value));
+        Assert.Equal(new object?[] { 5, DBNull.Value }, batchCommand.Parameters.Select(parameter => parameter.Value));
         Assert.Empty(((IGenericDbCommand)new GenericDbCommand("SELECT 1", (IEnumerable<IGenericDbPositionalParameter>?)null))
             .ToProviderSpecificCommand<NpgsqlCommand, NpgsqlParameter>().Parameters);
     }

@@ -80,7 +80,7 @@ public class PropertyBagTests
     [Fact]
     public void TryGetValueAsCastsOrReadsJsonText()
     {
-        var bag = new PropertyBag("{\"count\": 3, \"text\": \"42\", \"word\": \"abc\", \"list\": [1, 2], \"listText\": \"[4,5]\"}");
+        var bag = new PropertyBag("{\"count\": 3, \"text\": \"42\", \"word\": \"abc\", \"nullText\": \"null\", \"list\": [1, 2], \"listText\": \"[4,5]\"}");
         bag["element"] = JsonDocument.Parse("\"el\"").RootElement;
         bag["bags"] = new List<Dictionary<string, object>> { new() { ["a"] = 1 } };
 
@@ -91,6 +91,8 @@ public class PropertyBagTests
         Assert.True(bag.TryGetValueAs<string>("element", out var element));
         Assert.Equal("el", element);
         Assert.False(bag.TryGetValueAs<int>("word", out _));
+        Assert.True(bag.TryGetValueAs<string>("nullText", out var nullText));
+        Assert.Equal("null", nullText);
         Assert.False(bag.TryGetValueAs<int>("missing", out _));
 
         Assert.True(bag.TryGetValueAsList<long>("list", out var list));
