@@ -68,7 +68,7 @@ public class CustomAppImportCommand : CommandsBase
 
             if (isNewApp)
             {
-                Console.Write($"Creating a new custom app...");
+                Console.Write("Creating a new custom app...");
                 var content = new StringContent(
                     JsonSerializer.Serialize(customApp.CreatePost()),
                     Encoding.UTF8, "application/json");

@@ -33,7 +33,7 @@ public class CustomAppListCommand : CommandsBase
     {
         BelrenixApiClient apiClient = await BelrenixApiClient.CreateInstance();
 
-        var response = await apiClient.GetAsync($"v1/customapps");
+        var response = await apiClient.GetAsync("v1/customapps");
         response.EnsureSuccessStatusCode();
 
         // The response goes to OutputFormatter, which is told to expect a JSON array of CustomApp.

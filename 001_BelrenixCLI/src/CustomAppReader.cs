@@ -73,7 +73,7 @@ public class CustomAppReader
         EnsurePackageAttribute("app_belrenix.category", customAppDefinition.Category);
         EnsurePackageAttribute("app_belrenix.descriptionCapabilities", customAppDefinition.DescriptionCapabilities);
 
-        if (String.Equals(((CustomHypersyncDefinition)customApp.AppDefinition).AuthType, "oauth"))
+        if (String.Equals(customAppDefinition.AuthType, "oauth"))
         {
             string envPath = Path.Combine(directory, ".env");
             if (!File.Exists(envPath))
@@ -81,7 +81,7 @@ public class CustomAppReader
                 throw new ArgumentException("Invalid directory: .env file with required OAuth settings missing.");
             }
 
-            string env = File.ReadAllText(Path.Combine(directory, ".env"));
+            string env = File.ReadAllText(envPath);
             EnsureEnvVariable(env, "oauth_client_id");
             EnsureEnvVariable(env, "oauth_client_secret");
             EnsureEnvVariable(env, "oauth_scope");
@@ -104,7 +104,7 @@ public class CustomAppReader
         }
 
         // Also, ensure the required Hypersync SDK dependency is defined and the required version
-        var version = getHypersyncSdkVersion(packageJson);
+        var version = GetHypersyncSdkVersion(packageJson);
         // Only the major number is compared, so 3.0.0 and 3.9.1 pass while 2.12.0 is rejected.
         if (version.Major < s_minHypersyncSdkVersion)
         {
@@ -112,7 +112,7 @@ public class CustomAppReader
         }
     }
 
-    static Version getHypersyncSdkVersion(JsonDocument packageJson)
+    static Version GetHypersyncSdkVersion(JsonDocument packageJson)
     {
         // Get the SDK version
 

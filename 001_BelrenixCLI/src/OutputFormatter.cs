@@ -6,7 +6,7 @@
  */
 using System.Reflection;
 using System.Text.Json;
-using Belrenix.CLI.Models;
+using Belrenix.Api.Models;
 
 namespace Belrenix.CLI;
 
@@ -17,7 +17,7 @@ public class OutputFormatter
     /// WriteResponse throw KeyNotFoundException.
     /// </summary>
     private static readonly Dictionary<Type, ColumnDef[]> s_columnDefMap = new Dictionary<Type, ColumnDef[]>{
-        {typeof(Belrenix.Api.Models.CustomApp), new ColumnDef[]{
+        {typeof(CustomApp), new ColumnDef[]{
             new ColumnDef(name:"App ID", property:"AppId", maxChars:36),
             new ColumnDef(name:"Package Name", property:"PackageName", maxChars:35),
             new ColumnDef(name:"Version", property:"PackageVersion", maxChars:10),
@@ -26,14 +26,14 @@ public class OutputFormatter
     };
 
     private class ColumnDef{
-        public string _name;
-        public string _property;
-        public int _maxChars;
+        public string Name;
+        public string Property;
+        public int MaxChars;
         
         public ColumnDef(string name, string property, int maxChars){
-            _name = name;
-            _property = property;
-            _maxChars = maxChars;
+            Name = name;
+            Property = property;
+            MaxChars = maxChars;
         }
     }
 
@@ -56,25 +56,25 @@ public class OutputFormatter
             }
             ColumnDef[] columns = s_columnDefMap[typeof(T)];
             foreach (var column in columns){
-                Console.Write(column._name);
+                Console.Write(column.Name);
                 // Header cells get padding up to maxChars plus one space so they line up with data
                 // cells: "Version" (7 chars) with maxChars 10 gets 4 spaces, for 11 columns in
                 // all.
-                Console.Write(new string(' ', column._maxChars - column._name.Length + 1));
+                Console.Write(new string(' ', column.MaxChars - column.Name.Length + 1));
             }
             Console.WriteLine();
             foreach (var column in columns){
-                Console.Write(new string('-', column._maxChars));
+                Console.Write(new string('-', column.MaxChars));
                 Console.Write(" ");
             }
             Console.WriteLine();
             foreach (var item in items){
                 foreach (var column in columns){
-                    PropertyInfo prop = typeof(T).GetProperty(column._property)!;
+                    PropertyInfo prop = typeof(T).GetProperty(column.Property)!;
                     // The property value is converted with ToString, so enums print their member
                     // names, not their JSON strings.
                     string value = prop.GetValue(item)!.ToString()!;
-                    Console.Write(MakeFixedWidth(value, column._maxChars));
+                    Console.Write(MakeFixedWidth(value, column.MaxChars));
                 }
                 Console.WriteLine();
             }
@@ -87,10 +87,9 @@ public class OutputFormatter
     /// followed by "...".
     /// </summary>
     private static string MakeFixedWidth(string input, int maxChars){
-        string s = input;
-        if (s.Length > maxChars){
-            s = s.Substring(0, maxChars-3) + "...";
+        if (input.Length > maxChars){
+            input = input.Substring(0, maxChars-3) + "...";
         }
-        return s + new String(' ', maxChars - s.Length + 1);
+        return input + new String(' ', maxChars - input.Length + 1);
     }
 }

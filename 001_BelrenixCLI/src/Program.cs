@@ -3,7 +3,6 @@
  * groups, then runs whichever one the arguments select. Its result becomes the process exit code.
  */
 using System.CommandLine;
-using Belrenix.CLI.Models;
 
 namespace Belrenix.CLI;
 
@@ -26,8 +25,8 @@ class Program{
     static async Task<int> Main(string[] args){
         // On Ctrl+C a cancel message goes to EndAuthorization. e.Cancel is not set, so the process
         // still terminates.
-        System.Console.CancelKeyPress += delegate(object? sender, ConsoleCancelEventArgs e) {
-            Belrenix.CLI.Authorizer.EndAuthorization(null, null, "Authorization canceled.");
+        Console.CancelKeyPress += delegate(object? sender, ConsoleCancelEventArgs e) {
+            Authorizer.EndAuthorization(null, null, "Authorization canceled.");
         };
         
         var rootCommand = new RootCommand("Belrenix CLI application.");

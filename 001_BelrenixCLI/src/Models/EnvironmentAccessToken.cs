@@ -2,8 +2,6 @@
  * Pairs an access token with the environment it was issued for, so requests use that environment's
  * base URL.
  */
-using Belrenix.CLI;
-
 namespace Belrenix.CLI.Models;
 
 public class EnvironmentAccessToken(HpEnvironment environment, string accessToken) {

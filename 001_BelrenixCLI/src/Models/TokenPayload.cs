@@ -2,7 +2,6 @@
  * The token reply read during sign-in. Each JsonPropertyName overrides the shared camel-case
  * policy, so fields match the reply's snake_case keys.
  */
-using System.Text.Json;
 using System.Text.Json.Serialization;
 
 namespace Belrenix.CLI.Models;
