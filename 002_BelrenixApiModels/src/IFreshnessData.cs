@@ -22,7 +22,7 @@ namespace Belrenix.Api.Models
     public bool FreshnessIsExpired()
     {
       return this.Expiration != null
-        && (Instant)this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime());
+        && this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime());
     }
     public string? FreshAsOfNote { get; init; }
     public Instant? Expiration { get; init; }

@@ -17,11 +17,11 @@ public static class LinkMitigationReqUtil<T, U>
     {
         if(first.Count() < second.Count())
         {
-            var seq = Enumerable.Repeat<T>(default, second.Count() - first.Count()).Select(val => val);
+            var seq = Enumerable.Repeat<T>(default, second.Count() - first.Count());
             return first.Concat(seq).Zip(second);
         }
 
-        var defaultSeq = Enumerable.Repeat<U>(default, first.Count() - second.Count()).Select(val => val);
+        var defaultSeq = Enumerable.Repeat<U>(default, first.Count() - second.Count());
         return first.Zip(second.Concat(defaultSeq));
     }
 }

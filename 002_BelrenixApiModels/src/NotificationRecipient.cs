@@ -88,7 +88,7 @@ public class NotificationRecipient : IBasicLocalizedUser, ILocalizable
 	public bool IsExternalAuditor { get; }
 
 	/// <summary>
-	/// wehherthe user has been invited, regardless of status (all but User.Type.Contact included)
+	/// whether the user has been invited, regardless of status (all but User.Type.Contact included)
 	/// </summary>
 	public bool IsContact { get; } = true;
 

@@ -37,7 +37,7 @@ namespace Belrenix.Api.Models
         {
             // ConvertAll builds a new list by applying the explicit conversion to each internal
             // result, whereas the constructor above stores the given list itself.
-            this.FilterArgumentResults = filterArgumentResults.ConvertAll(fari => (FilterArgumentResult)fari);
+            this.FilterArgumentResults = filterArgumentResults.ConvertAll(internalResult => (FilterArgumentResult)internalResult);
             this.RowOutcome = rowOutcome;
         }
     }
