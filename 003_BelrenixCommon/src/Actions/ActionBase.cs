@@ -46,8 +46,7 @@ public abstract class ActionBase : IAction
         foreach (var (key, val) in properties) {
             switch (val) {
                 case string s:
-                    var stringVal = TransformPropertyValueFromContext(s, context);
-                    result[key] = stringVal;
+                    result[key] = TransformPropertyValueFromContext(s, context);
                     break;
                 case int i:
                     result[key] = i.ToString();
@@ -59,18 +58,15 @@ public abstract class ActionBase : IAction
                 // text for objects, arrays, numbers and booleans; that text is then resolved like
                 // any other string.
                 case JsonElement j:
-                    var jsonStringVal = TransformPropertyValueFromContext(j.ToString(), context);
-                    result[key] = jsonStringVal;
+                    result[key] = TransformPropertyValueFromContext(j.ToString(), context);
                     break;
                 case PropertyBag pb:
-                    var transformedPropertyBag = TransformStringProperties(actionName, pb, context);
-                    result[key] = transformedPropertyBag;
+                    result[key] = TransformStringProperties(actionName, pb, context);
                     break;
                 // Values of other types are not copied into the result, so the subclass never
                 // receives them.
                 default:
-                    var unknownPropertyType = val.GetType();
-                    log.Debug("unknown type : {propertyType}", unknownPropertyType);
+                    log.Debug("unknown type : {propertyType}", val.GetType());
                     continue;
             }
 

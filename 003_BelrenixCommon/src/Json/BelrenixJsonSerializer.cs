@@ -9,6 +9,7 @@
  */
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Text.Json.Serialization;
 using NodaTime.Serialization.SystemTextJson;
 using Serilog;
 
@@ -22,7 +23,7 @@ public class BelrenixJsonSerializer
     public static readonly JsonSerializerOptions NoEnumSerializationOptions = new JsonSerializerOptions
     {
         PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
-        DefaultIgnoreCondition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull,
+        DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull,
         Converters =
         {
             NodaConverters.InstantConverter,
@@ -34,7 +35,7 @@ public class BelrenixJsonSerializer
     {
         // To preserve backward-compatibility, we default to camelCase property naming policy.
         PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
-        DefaultIgnoreCondition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull,
+        DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull,
         Converters =
         {
             new CustomJsonStringEnumMemberConverter(JsonNamingPolicy.CamelCase),
@@ -49,10 +50,10 @@ public class BelrenixJsonSerializer
     public static readonly JsonSerializerOptions FullEnumSerializationOptions = new JsonSerializerOptions
     {
         PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
-        DefaultIgnoreCondition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull,
+        DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull,
         Converters =
         {
-            new System.Text.Json.Serialization.JsonStringEnumMemberConverter(JsonNamingPolicy.CamelCase, true),
+            new JsonStringEnumMemberConverter(JsonNamingPolicy.CamelCase, true),
             NodaConverters.InstantConverter,
             NodaConverters.NormalizingIsoPeriodConverter,
         },
@@ -65,7 +66,7 @@ public class BelrenixJsonSerializer
     private static BelrenixJsonSerializer? s_instance;
 
     protected JsonSerializerOptions _instanceOptions;
-    protected Serilog.ILogger _logger;
+    protected ILogger _logger;
 
     public BelrenixJsonSerializer()
     {

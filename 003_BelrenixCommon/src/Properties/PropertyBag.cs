@@ -124,7 +124,7 @@ namespace Belrenix.Common.Properties
 
         public Dictionary<string, string> StringDictionary()
         {
-            var sharedStringDictionary = new Dictionary<string, string>();
+            var stringDictionary = new Dictionary<string, string>();
 
             foreach (var pair in _dictionary)
             {
@@ -133,11 +133,11 @@ namespace Belrenix.Common.Properties
                 var strValue = pair.Value?.ToString();
                 if (strValue != null)
                 {
-                    sharedStringDictionary[pair.Key] = strValue;
+                    stringDictionary[pair.Key] = strValue;
                 }
             }
 
-            return sharedStringDictionary;
+            return stringDictionary;
         }
 
 
@@ -369,7 +369,7 @@ namespace Belrenix.Common.Properties
                         try
                         {
                             var deserialized =
-                                System.Text.Json.JsonSerializer.Deserialize<T>(stringValue);
+                                JsonSerializer.Deserialize<T>(stringValue);
 
                             if (deserialized != null)
                             {
@@ -441,7 +441,7 @@ namespace Belrenix.Common.Properties
                             // Check if string value is a JSON-serialized list.
                             // If this fails, it throws an exception, so we have to catch and handle it
                             var deserialized =
-                                System.Text.Json.JsonSerializer.Deserialize<List<T>>(stringValue);
+                                JsonSerializer.Deserialize<List<T>>(stringValue);
 
                             if (deserialized != null)
                             {
@@ -507,7 +507,7 @@ namespace Belrenix.Common.Properties
         public void LogAsDebug(string prefix = "")
         {
             // This overload writes to Serilog's static global logger.
-            LogAsDebug(Serilog.Log.Logger, prefix);
+            LogAsDebug(Log.Logger, prefix);
         }
 
         public void LogAsDebug(ILogger logger, string prefix = "")

@@ -11,8 +11,6 @@ public static class FileHelper
             return string.Empty;
         }
 
-        var folderName = extension[1..];
-
-        return folderName.ToLowerInvariant();
+        return extension[1..].ToLowerInvariant();
     }
 }
