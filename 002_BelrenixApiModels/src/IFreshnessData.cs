@@ -21,8 +21,8 @@ namespace Belrenix.Api.Models
     /// </summary>
     public bool FreshnessIsExpired()
     {
-      return this.Expiration != null
-        && this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime());
+      // A null Expiration makes the lifted < false, as in ExpiredFreshnessObject.
+      return this.Expiration < Instant.FromDateTimeUtc(DateTime.Now.ToUniversalTime());
     }
     public string? FreshAsOfNote { get; init; }
     public Instant? Expiration { get; init; }
